@@ -92,7 +92,8 @@ public static class Program
 
 	public static PlaneScene BuildPlane()
 	{
-		PlaneScene scene = new PlaneScene { health = Bar(20), coins = Label("Coins", true), gameOver = Label("GameOver", false), fire = Label("Fire", false).transform };
+		PlaneScene scene = new PlaneScene { health = Bar(20), coins = Label("Coins", true), gameOver = Label("GameOver", false), fire = Make("Fire", "Untagged").transform };
+		scene.fire.gameObject.SetActive(false);
 		scene.plane = Make("egypt", "Player", typeof(Rigidbody), typeof(AudioSource), typeof(Collider), typeof(TEST), typeof(j), typeof(i));
 		scene.plane.GetComponent<Rigidbody>().useGravity = false;
 		Wire(scene.plane, "plane", scene.plane.GetComponent<Rigidbody>(), "impact", new AudioClip { name = "impact" }, "startfire", scene.fire,

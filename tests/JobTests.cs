@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 using static Program;
 
@@ -125,19 +126,12 @@ public class JobTests
 		for (int n = 0; n < 5; n++)
 		{
 			GameObject cage = Make("Cage", "Untagged", typeof(Collider2D), cages[n]);
-			Wire(cage, "win", Label("Win", false), "cage", cage.transform);
+			Text win = Label("Win", false);
+			Wire(cage, "win", win, "cage", cage.transform);
 			Contact("OnTriggerEnter2D", Make("Bird", "Bird", typeof(Collider2D)), cage);
+			Assert.True(win.gameObject.activeSelf);
 			Assert.Equal(next[n], Application.loadedLevelName);
 		}
-	}
-
-	[Fact]
-	public void TheBirdInTheCageWins()
-	{
-		BirdLevel level = BuildBirdLevel(0);
-		Contact("OnTriggerEnter2D", level.bird, level.cage);
-		Assert.True(level.win.gameObject.activeSelf);
-		Assert.Equal("Level_2", Application.loadedLevelName);
 	}
 
 	[Fact]
@@ -210,8 +204,9 @@ public class JobTests
 		PlaneScene scene = BuildPlane();
 		Assert.Equal("coinshit" + Environment.NewLine + "[audio] coin" + Environment.NewLine, Printed(() => Contact("OnTriggerEnter", scene.plane, scene.coin)));
 		Assert.Equal("coins :1", scene.coins.text);
+		Run(0.06f);
 		Assert.Contains(scene.coin, Engine.scene);
-		Run(0.12f);
+		Run(0.06f);
 		Assert.DoesNotContain(scene.coin, Engine.scene);
 	}
 
