@@ -145,9 +145,11 @@ public class JobTests
 		{
 			Run(0.1f, () =>
 			{
-				foreach (GameObject go in new[] { level.bombZone, level.rocketZone, level.cage, scene.rockEngine })
-					Contact(go == scene.rockEngine ? "OnTriggerStay" : go == level.cage ? "OnTriggerEnter2D" : "OnTriggerStay2D", stranger, go);
+				Contact("OnTriggerStay2D", stranger, level.bombZone);
+				Contact("OnTriggerStay2D", stranger, level.rocketZone);
+				Contact("OnTriggerStay", stranger, scene.rockEngine);
 			});
+			Contact("OnTriggerEnter2D", stranger, level.cage);
 			Contact("OnCollisionEnter2D", stranger, rocket);
 			Contact("OnCollisionEnter2D", level.bird, stranger);
 			Contact("OnCollisionEnter", scene.plane, stranger);
