@@ -26,8 +26,6 @@ public class JobTests
 		return output.ToString();
 	}
 
-	static GameObject Stranger() => Make("Stranger", "Untagged", typeof(Collider2D), typeof(Collider));
-
 	static GameObject Tagged(string tag) => Engine.scene.FirstOrDefault(g => g.tag == tag);
 
 	[Fact]
@@ -139,7 +137,7 @@ public class JobTests
 	{
 		BirdLevel level = BuildBirdLevel(0);
 		PlaneScene scene = BuildPlane();
-		GameObject stranger = Stranger(), rocket = Make("Rocket", "Rocket", typeof(Collider2D), typeof(Bomb_rocket_hit_dispear));
+		GameObject stranger = Make("Stranger", "Untagged", typeof(Collider2D), typeof(Collider)), rocket = Make("Rocket", "Rocket", typeof(Collider2D), typeof(Bomb_rocket_hit_dispear));
 		Wire(rocket, "dispear", rocket.transform);
 		Assert.Empty(Printed(() =>
 		{

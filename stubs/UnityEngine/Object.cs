@@ -33,8 +33,9 @@ namespace UnityEngine
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
 		{
 			Object copy = Instantiate(original);
-			Holder(copy).transform.position = position;
-			Holder(copy).transform.rotation = rotation;
+			Transform placed = Holder(copy).transform;
+			placed.position = position;
+			placed.rotation = rotation;
 			return copy;
 		}
 
