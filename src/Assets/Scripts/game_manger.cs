@@ -26,11 +26,11 @@ public class game_manger : MonoBehaviour
 		{
 		lose.gameObject.SetActive (true);
 			
-		StartCoroutine (resaret());
+		StartCoroutine (restart());
 			}
 	}
 	
-	public new IEnumerator resaret ()
+	public IEnumerator restart ()
 	{
 		wintrigger.gameObject.SetActive(false) ;
 		bird.mass = 200 ;
