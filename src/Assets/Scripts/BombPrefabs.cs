@@ -26,9 +26,9 @@ public class BombPrefabs : MonoBehaviour
 	{
 		if (other.gameObject.tag == "Bird" && Time.time > nextBomb)
 		{
-			Transform t1 = Instantiate (prefabs [Random.Range(0,3)]) as Transform ;
+			Transform bomb = Instantiate (prefabs [Random.Range(0,3)]) as Transform ;
 			nextBomb = Time.time + bombRate;
-			Destroy(t1.gameObject, timeToDestroyPrefab) ;
+			Destroy(bomb.gameObject, timeToDestroyPrefab) ;
 		}
 		
 		    

@@ -45,9 +45,8 @@ public class game_manger3 : MonoBehaviour
 		if (other.gameObject.tag == "Bomb" && health.value > 0)
 		{
 			print ("i hit Bomb");
-			Transform t8= null ;
-			t8 = Instantiate (sparks , transform.position , transform.rotation) as Transform ;
-			Destroy(t8.gameObject , .3f);
+			Transform spark = Instantiate (sparks , transform.position , transform.rotation) as Transform ;
+			Destroy(spark.gameObject , .3f);
 			health. value =health.value -1 ;
 			audio.PlayOneShot (hit);
 			}

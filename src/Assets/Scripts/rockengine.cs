@@ -28,9 +28,8 @@ public class rockengine : MonoBehaviour
 	    	if (other.gameObject.name == "Birdo" && Time.time > nextFire)
 		{
 			print ("i feel bird");
-			Transform t1 = null ;
-	t1 = Instantiate(prefabs, transform.position, transform.rotation) as Transform ;
-	Destroy(t1.gameObject , 2);
+	Transform rock = Instantiate(prefabs, transform.position, transform.rotation) as Transform ;
+	Destroy(rock.gameObject , 2);
 			
 			
 	nextFire = Time.time + fireRate;				

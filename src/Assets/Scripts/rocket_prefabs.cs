@@ -25,8 +25,8 @@ public class rocket_prefabs : MonoBehaviour
 		if (other.gameObject.tag == "Bird" && Time.time > nextBomb)
 		{
 			nextBomb = Time.time + bombRate;
-			Transform t2 = Instantiate (rocketprefabs [Random.Range(0,5)]) as Transform ;
-			Destroy(t2.gameObject, timeToDestroyRocket) ;
+			Transform rocket = Instantiate (rocketprefabs [Random.Range(0,5)]) as Transform ;
+			Destroy(rocket.gameObject, timeToDestroyRocket) ;
 		}
 		
 		    
