@@ -17,7 +17,6 @@ public class TEST : MonoBehaviour
     public void FixedUpdate()
     {
 	
-		Touch[] curTouches = Input.touches ;
 		plane.rigidbody.AddForce (-speed , 0 , 0);
     }
 	public void Update ()
@@ -31,15 +30,15 @@ public class TEST : MonoBehaviour
 				                         deltaPosition.y * touchmoveSpeed , 0);
 			}
 		}
-		float zAxis = 10f ;
-		float move = Input.GetAxis ("Vertical") * zAxis ;
-		float move1 = Input.GetAxis ("Horizontal") * zAxis ;
-		move *= Time.deltaTime ;
-		move1 *= Time.deltaTime ;
+		float axisSpeed = 10f ;
+		float moveY = Input.GetAxis ("Vertical") * axisSpeed ;
+		float moveZ = Input.GetAxis ("Horizontal") * axisSpeed ;
+		moveY *= Time.deltaTime ;
+		moveZ *= Time.deltaTime ;
 		
 		
-		transform.Translate (0 , move  , 0);
-		transform.Translate (0 ,0  , move1);
+		transform.Translate (0 , moveY  , 0);
+		transform.Translate (0 ,0  , moveZ);
 		
 		
 	}
